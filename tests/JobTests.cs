@@ -102,8 +102,10 @@ public class JobTests : Play
 		Player.Wait (1.5f);
 		Assert.True (Obj ("Scene").GetComponent<Script2> ().Blueberry [1].activeSelf);
 		Assert.Equal ("Cutt1", Obj ("Knife").GetComponent<tk2dButton> ().ActionDown);
-		Assert.False (Obj ("Knife").GetComponent<tk2dButton> ().enabled);
+		Player.Press ("Knife");
+		Player.Release ();
 		Player.Wait (2.1f);
+		Assert.False (Obj ("Scene").GetComponent<Script2> ().BlueberryA [2].activeSelf);
 		Assert.True (Obj ("Knife").GetComponent<tk2dButton> ().enabled);
 		Player.Press ("Knife");
 		Player.Release ();
@@ -288,6 +290,9 @@ public class JobTests : Play
 		Assert.Equal (2.51f, Obj ("Next").transform.position.x, 2);
 		Player.Press ("Next");
 		Assert.Contains ("scene 7 loaded", Log);
+		Load (6);
+		Send ("Machines", 7);
+		Assert.Null (Obj ("Icon"));
 	}
 
 	[Fact]
@@ -384,6 +389,8 @@ public class JobTests : Play
 		Assert.True (Obj ("Glittery").GetComponent<ParticleSystem> ().isPlaying);
 		Player.Wait (55);
 		Assert.Equal ("Time 60", Obj ("Scene").GetComponent<Timer> ().countdownText.text);
+		Player.Wait (3);
+		Assert.Equal (60, Obj ("Scene").GetComponent<Timer> ().timeleft);
 		Assert.Null (Obj ("BallonParent"));
 		Assert.Equal (1, Obj ("Screen").transform.localScale.x, 2);
 		foreach (var (button, line) in new [] { ("home", "scene 0 loaded"), ("reply", "scene 8 loaded"), ("rate", "open https://play.google.com/store/apps/details?id=com.samplestudio.slush") })
