@@ -242,12 +242,12 @@ namespace DG.Tweening
 
 		public static Tween DOFade (this SpriteRenderer target, float endValue, float duration)
 		{
-			return new Tween (target, duration, () => new Vector3 (target.color.a, 0, 0), v => target.color.a = v.x, (from, p) => new Vector3 ((endValue - from.x) * p, 0, 0));
+			return Axis (target, 0, new Vector3 (endValue, 0, 0), duration, () => new Vector3 (target.color.a, 0, 0), v => target.color.a = v.x);
 		}
 
 		public static Tween DOFade (this tk2dSprite target, float endValue, float duration)
 		{
-			return new Tween (target, duration, () => new Vector3 (target.color.a, 0, 0), v => target.color.a = v.x, (from, p) => new Vector3 ((endValue - from.x) * p, 0, 0));
+			return Axis (target, 0, new Vector3 (endValue, 0, 0), duration, () => new Vector3 (target.color.a, 0, 0), v => target.color.a = v.x);
 		}
 
 		public static void DOPause (this Transform target)
@@ -265,7 +265,7 @@ namespace DG.Tweening
 		}
 
 		// Tweens one axis (0 x, 1 y) or all (-1) of a vector, leaving the others to other tweens.
-		static Tween Axis (Transform target, int axis, Vector3 endValue, float duration, Func<Vector3> get, Action<Vector3> set)
+		static Tween Axis (Component target, int axis, Vector3 endValue, float duration, Func<Vector3> get, Action<Vector3> set)
 		{
 			return new Tween (target, duration, get, v => set (Mix (get (), v, axis)), (from, p) => (Mix (from, endValue, axis) - from) * p);
 		}

@@ -51,12 +51,8 @@ public class JobTests : Play
 		Assert.Null (Obj ("Canvas"));
 		Player.Wait (3.2f);
 		Assert.Equal (-0.15f, Obj ("Ob5").transform.position.y, 2);
-		Assert.Equal (0.8f, Obj ("Button").transform.localScale.x, 2);
-		Player.Press ("Button");
-		Assert.Contains ("scene 2 loaded", Log);
-		Load (1);
-		Player.Key (KeyCode.Escape);
-		Assert.Contains ("scene 0 loaded", Log);
+		Continues ("2");
+		Escapes (1, 0, "0");
 	}
 
 	[Fact]
@@ -111,12 +107,8 @@ public class JobTests : Play
 		Player.Release ();
 		Player.Wait (4.2f);
 		Assert.True (Obj ("Scene").GetComponent<Script2> ().BlueberryA [2].activeSelf);
-		Assert.Equal (0.8f, Obj ("Button").transform.localScale.x, 2);
-		Player.Press ("Button");
-		Assert.Contains ("scene 3 loaded", Log);
-		Load (2, 2);
-		Player.Key (KeyCode.Escape);
-		Assert.Contains ("scene 1 loaded", Log);
+		Continues ("3");
+		Escapes (2, 2, "1");
 	}
 
 	[Fact]
@@ -154,9 +146,7 @@ public class JobTests : Play
 		Load (3);
 		Send ("Next");
 		Assert.Equal ("scene 4 loaded", Log.Last ());
-		Load (3);
-		Player.Key (KeyCode.Escape);
-		Assert.Equal ("scene 1 loaded", Log.Last ());
+		Escapes (3, 0, "1");
 	}
 
 	[Fact]
@@ -265,12 +255,8 @@ public class JobTests : Play
 		Player.Release ();
 		Assert.Equal (0.04f, Obj ("Mask3").transform.localPosition.y, 3);
 		Assert.False (Obj ("BtnMachine").GetComponent<tk2dButton> ().enabled);
-		Assert.Equal (0.8f, Obj ("Button").transform.localScale.x, 2);
-		Player.Press ("Button");
-		Assert.Contains ("scene 6 loaded", Log);
-		Load (5, 3);
-		Player.Key (KeyCode.Escape);
-		Assert.Contains ("scene 1 loaded", Log);
+		Continues ("6");
+		Escapes (5, 3, "1");
 	}
 
 	[Fact]
@@ -365,9 +351,7 @@ public class JobTests : Play
 		Load (7);
 		Send ("rate");
 		Assert.Equal ("open https://play.google.com/store/apps/details?id=com.samplestudio.slush", Log.Last ());
-		Load (7);
-		Player.Key (KeyCode.Escape);
-		Assert.Equal ("scene 1 loaded", Log.Last ());
+		Escapes (7, 0, "1");
 	}
 
 	[Fact]
@@ -399,9 +383,7 @@ public class JobTests : Play
 			Send (button);
 			Assert.Equal (line, Log.Last ());
 		}
-		Load (8);
-		Player.Key (KeyCode.Escape);
-		Assert.Equal ("scene 7 loaded", Log.Last ());
+		Escapes (8, 0, "7");
 	}
 
 	[Fact]

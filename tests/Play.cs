@@ -28,6 +28,22 @@ public abstract class Play
 		Player.Frame ();
 	}
 
+	// The continue button has popped in, and a press on it loads the scene named.
+	protected void Continues (string scene)
+	{
+		Assert.Equal (0.8f, Obj ("Button").transform.localScale.x, 2);
+		Player.Press ("Button");
+		Assert.Equal ("scene " + scene + " loaded", Log [Log.Count - 1]);
+	}
+
+	// Escape in the scene, loaded again with the same flavour, goes back to the scene named.
+	protected void Escapes (int scene, int flavour, string back)
+	{
+		Load (scene, flavour);
+		Player.Key (KeyCode.Escape);
+		Assert.Equal ("scene " + back + " loaded", Log [Log.Count - 1]);
+	}
+
 	protected static void Send (string method, params object [] args)
 	{
 		Player.Send (method, args);
