@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The start: does the Unity player's part. It loads scene 0 of the build's scene list and plays
@@ -64,10 +65,16 @@ public static class Program
 		}
 		tk2dSprite tk = obj.GetComponents<tk2dSprite> ().FirstOrDefault ();
 		SpriteRenderer renderer = obj.GetComponents<SpriteRenderer> ().FirstOrDefault ();
+		Text text = obj.GetComponents<Text> ().FirstOrDefault ();
+		ScrollRect scroll = obj.GetComponents<ScrollRect> ().FirstOrDefault ();
 		return string.Format (CultureInfo.InvariantCulture, "{0}: active {1}, position {2}, rotation {3:0.00}, scale {4}, sprite {5}, alpha {6:0.00}, sound {7}, particles {8}",
 			name, obj.activeSelf, obj.transform.position, obj.transform.eulerAngles.z, obj.transform.localScale,
 			tk?.spriteName ?? renderer?.sprite?.name ?? "-", tk?.color.a ?? renderer?.color.a ?? 1,
-			obj.GetComponents<AudioSource> ().Any (sound => sound.isPlaying), obj.GetComponents<ParticleSystem> ().Any (particles => particles.isPlaying));
+			obj.GetComponents<AudioSource> ().Any (sound => sound.isPlaying), obj.GetComponents<ParticleSystem> ().Any (particles => particles.isPlaying))
+			+ ", children " + obj.transform.childCount
+			+ (text is null ? "" : ", text " + text.text)
+			+ (scroll is null ? "" : string.Format (CultureInfo.InvariantCulture, ", scroll ({0:0.00}, {1:0.00})", scroll.horizontalNormalizedPosition, scroll.verticalNormalizedPosition))
+			+ (renderer is null ? "" : ", drawn " + renderer.enabled);
 	}
 
 }
