@@ -49,7 +49,8 @@ public class Drag : MonoBehaviour
 	{
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		defaultPosition = gameObject.transform.position;
-		// Hidden during the drag and shown again in OnMouseUp.
+		// Hidden during the drag and shown again in OnMouseUp, or in OnDestroy after an accepted
+		// drop.
 		Cursor.visible = false;
 
 		if (ActionDownEvent != null)
@@ -612,14 +613,15 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("Mask3").transform.DOMoveY (-0.665f, 3).OnComplete (()=> massyellow());
 		GameObject.Find ("YellowFlav").transform.DOMoveY (1.84f, 0.5f).SetDelay (0.5f);
 		// The liquid sprite is destroyed 1 s after the pour starts, before the 3 s mask tween
-		// calls massyellow, and massyellow then looks it up by name.
+		// calls massyellow, so massyellow finds it gone and leaves it.
 		Destroy(GameObject.Find("YellowFlav"),1f);
 		GameObject.Find ("YellowInside").transform.DOScale (new Vector3 (1, 1, 1), 1).SetDelay(1f);
 		GameObject.Find ("flavour-3").transform.DOMoveX (8f, 0.5f).SetDelay (2f).OnStart(()=> SingleTASK()).OnComplete (()=> han2ena()); 
 	}
 	void massyellow()
 	{
-		GameObject.Find("YellowFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
+		if (GameObject.Find("YellowFlav") != null)
+			GameObject.Find("YellowFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
 	}
 
 	/// <summary>
@@ -641,7 +643,8 @@ public class Drag : MonoBehaviour
 	}
 	void massgreen()
 	{
-		GameObject.Find("GreenFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
+		if (GameObject.Find("GreenFlav") != null)
+			GameObject.Find("GreenFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
 	}
 
 	/// <summary>
@@ -663,7 +666,8 @@ public class Drag : MonoBehaviour
 	}
 	void massred()
 	{
-		GameObject.Find("RedFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
+		if (GameObject.Find("RedFlav") != null)
+			GameObject.Find("RedFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
 	}
 
 	void StrawberryBowl()
@@ -884,6 +888,12 @@ public class Drag : MonoBehaviour
 	void btnblendenab(){
 		GameObject.Find ("BtnBlend").GetComponent<tk2dButton> ().enabled = true;
 
+	}
+
+	// An accepted drop destroys this component before the release, so OnMouseUp never runs.
+	void OnDestroy()
+	{
+		Cursor.visible = true;
 	}
 
 	void OnMouseUp()

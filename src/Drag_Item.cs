@@ -166,7 +166,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				if (up)
 				{
 
-					if (currentSwip.y < Screen.height / 4)
+					if (currentSwip.y > Screen.height / 4)
 					{
 
 						currentSwip.Normalize ();
@@ -202,7 +202,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				if (left)
 				{
 
-					if (currentSwip.y < Screen.width / 4)
+					if (currentSwip.x < Screen.width / 4 * -1)
 					{
 
 						currentSwip.Normalize ();
@@ -240,12 +240,12 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				if (right)
 				{
 
-					if (currentSwip.y < Screen.width / 4 * -1)
+					if (currentSwip.x > Screen.width / 4)
 					{
 
 						currentSwip.Normalize ();
 					
-						if (currentSwip.x > 0 && (currentSwip.y > -1 && currentSwip.y < 1))
+						if (currentSwip.x > 0 && (currentSwip.y > -0.5f && currentSwip.y < 0.5f))
 						{
 
 							Debug.Log ("right swipe");

@@ -24,6 +24,7 @@ public class Script0 : MonoBehaviour {
 			// The drop takes a 1s delay plus a 1s move, so waiting 2s lets it land before rising.
 			yield return new WaitForSeconds (2);
 			GameObject.Find ("Text").transform.DOMoveY (3.77f, 2);
+			yield return new WaitForSeconds (2);
 			i++;
 		}
 	}

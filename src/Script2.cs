@@ -364,9 +364,7 @@ public class Script2 : MonoBehaviour
         GameObject.Find("Knife").GetComponent<tk2dButton>().enabled = false;
 
         GameObject.Find("Knife").transform.DOLocalJump(new Vector3(-0.1f, 3.147f, 0), 1, 1, 1);
-        // Strawberry runs again here and toggles indices 0 to 2 once more; those objects are
-        // already in their cut state.
-        GameObject.Find("Knife").transform.DOLocalMoveY(1.92f, 0.5f).SetDelay(1f).OnComplete(Strawberry).OnStart(CSound);
+        GameObject.Find("Knife").transform.DOLocalMoveY(1.92f, 0.5f).SetDelay(1f).OnStart(CSound);
         GameObject.Find("Knife").transform.DOLocalMove(new Vector2(-1.92f, 3.3f), .5f).SetDelay(1.5f).OnStart(StrawberryendA);
     }
 

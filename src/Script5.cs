@@ -27,9 +27,10 @@ public class Script5 : MonoBehaviour
         GameObject.Find("P" + GameManager.Instance.SelectSlush).GetComponent<ParticleSystem>().Play();
         // Resumes a fill that BtnSlushUp paused, so pressing again continues the previous pour.
         GameObject.Find("Mask" + GameManager.Instance.SelectSlush).transform.DOPlayForward();
-        // Every press starts a new 6 second move after a 2 second delay toward the same target;
-        // Flav runs when it arrives.
-        GameObject.Find("Mask" + GameManager.Instance.SelectSlush).transform.DOLocalMoveY(0.04f, 6f).SetDelay(2f).OnComplete(Flav);
+        // Only the first press starts the 6 second move after a 2 second delay; Flav runs when it
+        // arrives.
+        if (!DOTween.IsTweening(GameObject.Find("Mask" + GameManager.Instance.SelectSlush).transform))
+            GameObject.Find("Mask" + GameManager.Instance.SelectSlush).transform.DOLocalMoveY(0.04f, 6f).SetDelay(2f).OnComplete(Flav);
     }
     void Flav()
     {

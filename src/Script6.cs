@@ -137,8 +137,10 @@ public class Script6 : MonoBehaviour
         GameObject.Find("clickDrink").GetComponent<AudioSource>().Play();
         // Resumes a drain that SotiA paused.
         GameObject.Find("Mask").transform.DOPlayForward();
-        // Draining takes 6 seconds down to -3.92, then the refill button is shown.
-        GameObject.Find("Mask").transform.DOLocalMoveY(-3.92f, 6f).OnComplete(showrefil);
+        // Draining takes 6 seconds down to -3.92, then the refill button is shown; while a drain
+        // is under way a press only resumes it.
+        if (!DOTween.IsTweening(GameObject.Find("Mask").transform))
+            GameObject.Find("Mask").transform.DOLocalMoveY(-3.92f, 6f).OnComplete(showrefil);
 
     }
     void SotiA()

@@ -37,6 +37,12 @@ namespace DG.Tweening
 		{
 		}
 
+		// Whether a tween, playing or paused, is still under way on the target.
+		public static bool IsTweening (object targetOrId)
+		{
+			return tweens.Exists (tween => ReferenceEquals (tween.target, targetOrId) && !tween.killed);
+		}
+
 		internal static void Update (float deltaTime)
 		{
 			foreach (Tween tween in tweens.ToArray ())

@@ -25,7 +25,7 @@ public class JobTests : Play
 			top = System.Math.Max (top, Obj ("Text").transform.position.y);
 		}
 		Assert.InRange (top, 3.6f, 3.77f);
-		Assert.Equal (3.28f, Obj ("Text").transform.position.y, 2);
+		Assert.Equal (3.77f, Obj ("Text").transform.position.y, 2);
 		Assert.Equal (-10, low, 1);
 		Assert.Equal (10, high, 1);
 		Send ("P");
@@ -141,6 +141,18 @@ public class JobTests : Play
 		Player.Wait (1);
 		Assert.True (scoop == null);
 		Assert.Equal (1, GameManager.Instance.Value);
+		// With the other directions switched on, a short move makes no scoop and a long swipe up,
+		// left or right makes one, and a right swipe that is as much up as across makes none.
+		item.down = false;
+		item.up = item.left = item.right = true;
+		Vector3 at = Obj ("Item4").transform.position;
+		foreach (var (x, y, scoops) in new [] { (0.2f, 0.5f, false), (-0.6f, 0f, false), (0f, 3f, true), (-1.6f, 0f, true), (1.6f, 0f, true), (1.6f, 1.6f, false) })
+		{
+			Player.Press ("Item4");
+			Player.Move (at.x + x, at.y + y);
+			Assert.Equal (scoops, item.move != null);
+			Player.Release ();
+		}
 		Send ("Btn");
 		Assert.Contains ("scene 4 loaded", Log);
 		Load (3);
@@ -179,6 +191,14 @@ public class JobTests : Play
 		Drag ("cola-bottle", -0.5f, -1);
 		Player.Wait (1);
 		Assert.True (Obj ("M1").GetComponent<ParticleSystem> ().isPlaying);
+		Load (4, 8);
+		foreach (string syrup in new [] { "flavour-1", "flavour-2", "flavour-3" })
+		{
+			Drag (syrup, -0.5f, -1);
+			Player.Wait (4);
+		}
+		Assert.True (Obj ("BtnBlend").GetComponent<tk2dButton> ().enabled);
+		Assert.DoesNotContain (Log, line => line.Contains ("Exception"));
 	}
 
 	[Fact]
@@ -251,7 +271,9 @@ public class JobTests : Play
 		Player.Wait (3);
 		Assert.Equal (paused, Obj ("Mask3").transform.localPosition.y);
 		Player.Press ("BtnMachine");
-		Player.Wait (8.5f);
+		Player.Wait (4.1f);
+		Assert.Equal (0.04f, Obj ("Mask3").transform.localPosition.y, 3);
+		Player.Wait (4.4f);
 		Player.Release ();
 		Assert.Equal (0.04f, Obj ("Mask3").transform.localPosition.y, 3);
 		Assert.False (Obj ("BtnMachine").GetComponent<tk2dButton> ().enabled);
