@@ -14,7 +14,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 	private Vector2 secondPressPos;
 
-	private Vector2 currentSwip;
+	private Vector2 currentSwipe;
 
 	public ScrollRect srct;
 
@@ -50,17 +50,17 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 		if (Input.GetMouseButton (0))
 		{
-			SwipeDedection ();
+			SwipeDetection ();
 			Drags ();
 		}
 
 
-		// EggsUp_Func must run before move is cleared, or the drop check would never see the
+		// ReleaseScoop must run before move is cleared, or the drop check would never see the
 		// scoop.
 		if (Input.GetMouseButtonUp (0))
 		{
 			
-			EggsUp_Func ();
+			ReleaseScoop ();
 
 			srct.enabled = true;
 
@@ -101,13 +101,13 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 	public void OnDrag (PointerEventData eventData)
 	{
 
-		if (currentSwip.y < 0 && (currentSwip.x > -0.5f && currentSwip.x < 0.5f))
+		if (currentSwipe.y < 0 && (currentSwipe.x > -0.5f && currentSwipe.x < 0.5f))
 		{}
 
 
 	}
 
-	public void SwipeDedection ()
+	public void SwipeDetection ()
 	{
 
 		if (objGen && !objDrag)
@@ -115,7 +115,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 			secondPressPos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 
-			currentSwip = new Vector2 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+			currentSwipe = new Vector2 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 
 
 			// Only the directions switched on in the inspector are tested.
@@ -128,14 +128,14 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 					// Integer division happens first: a 1080-pixel-high screen gives 270 * -0.5 =
 					// -135, so the finger must travel 135 pixels downward.
-					if (currentSwip.y < Screen.height / 4 * -0.5f)
+					if (currentSwipe.y < Screen.height / 4 * -0.5f)
 					{
 
-						currentSwip.Normalize ();
+						currentSwipe.Normalize ();
 					
 						// After Normalize, |x| < 0.5 keeps the swipe within 30 degrees of straight
 						// down.
-						if (currentSwip.y < 0 && (currentSwip.x > -0.5f && currentSwip.x < 0.5f))
+						if (currentSwipe.y < 0 && (currentSwipe.x > -0.5f && currentSwipe.x < 0.5f))
 						{
 
 							Debug.Log ("down swipe");
@@ -147,7 +147,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 								objGen = false;
 
-								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity);
 
 								move.transform.localScale = new Vector3 (0.6f, 0.6f, 1f);
 
@@ -166,12 +166,12 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				if (up)
 				{
 
-					if (currentSwip.y > Screen.height / 4)
+					if (currentSwipe.y > Screen.height / 4)
 					{
 
-						currentSwip.Normalize ();
+						currentSwipe.Normalize ();
 					
-						if (currentSwip.y > 0 && (currentSwip.x > -0.5f && currentSwip.x < 0.5f))
+						if (currentSwipe.y > 0 && (currentSwipe.x > -0.5f && currentSwipe.x < 0.5f))
 						{
 
 							Debug.Log ("up swipe");
@@ -183,7 +183,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 								objGen = false;
 
-								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity);
 
 								move.transform.localScale = new Vector3 (0.6f, 0.6f, 1f);
 
@@ -202,12 +202,12 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				if (left)
 				{
 
-					if (currentSwip.x < Screen.width / 4 * -1)
+					if (currentSwipe.x < Screen.width / 4 * -1)
 					{
 
-						currentSwip.Normalize ();
+						currentSwipe.Normalize ();
 					
-						if (currentSwip.x < 0 && (currentSwip.y > -0.5f && currentSwip.y < 0.5f))
+						if (currentSwipe.x < 0 && (currentSwipe.y > -0.5f && currentSwipe.y < 0.5f))
 						{
 
 							Debug.Log ("left swipe");
@@ -221,7 +221,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 								objDrag = true;
 
-								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity);
 
 								move.transform.localScale = new Vector3 (0.6f, 0.6f, 1f);
 
@@ -240,12 +240,12 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				if (right)
 				{
 
-					if (currentSwip.x > Screen.width / 4)
+					if (currentSwipe.x > Screen.width / 4)
 					{
 
-						currentSwip.Normalize ();
+						currentSwipe.Normalize ();
 					
-						if (currentSwip.x > 0 && (currentSwip.y > -0.5f && currentSwip.y < 0.5f))
+						if (currentSwipe.x > 0 && (currentSwipe.y > -0.5f && currentSwipe.y < 0.5f))
 						{
 
 							Debug.Log ("right swipe");
@@ -257,7 +257,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 
 								objGen = false;
 
-								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+								move = Instantiate (preFabInst, Input.mousePosition, Quaternion.identity);
 
 								move.transform.localScale = new Vector3 (0.6f, 0.6f, 1f);
 
@@ -304,11 +304,11 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 	}
 
 
-	public void EggsUp_Func ()
+	public void ReleaseScoop ()
 	{
 	
 		// The bowl area is world x in (-1.5, 1) and y in (-3.5, -1.7). Any other release drops the
-		// scoop through MyElsePart.
+		// scoop through DropScoop.
 		if (inst && move != null && move.transform.tag == "Items2")
 		{
 		
@@ -366,7 +366,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 						else
 						{
 						
-							MyElsePart ();
+							DropScoop ();
 						
 						}
 					
@@ -375,7 +375,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 					else
 					{
 					
-						MyElsePart ();
+						DropScoop ();
 
 					}
 				
@@ -384,7 +384,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 				else
 				{
 
-					MyElsePart (); 
+					DropScoop (); 
 
 				}
 			
@@ -393,7 +393,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 			else
 			{
 
-				MyElsePart ();
+				DropScoop ();
 
 			}
 
@@ -408,7 +408,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler {
 	/// move must be non-null here. The scoop falls under gravity, spins once in 0.5 s, and is
 	/// destroyed after 1.5 s.
 	/// </summary>
-	void MyElsePart ()
+	void DropScoop ()
 	{
 
 		move.AddComponent<Rigidbody> ();
