@@ -26,11 +26,7 @@ public class Mini2 : MonoBehaviour
  
         StartCoroutine(BallA());
         StartCoroutine(BallRed());
-        // Reads the stored "SC" and "HighScore" values; neither local is used afterwards, and
         // "HighScore" reads as 0 when it was never saved.
-        int a=PlayerPrefs.GetInt("SC", 0);
-        int b=PlayerPrefs.GetInt("HighScore");
-     
        
         if (PlayerPrefs.GetInt("HighScore")>=0)
         {

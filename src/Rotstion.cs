@@ -11,10 +11,9 @@ public class Rotstion : MonoBehaviour
     void Start()
     {
         
-        float tempvalue = rotationvalue * -1;
         // Starts at the negative angle so the ping-pong swing from there to +rotationvalue is
         // centred on the resting pose.
-        gameObject.transform.Rotate(new Vector3(0, 0, tempvalue));
+        gameObject.transform.Rotate(new Vector3(0, 0, -rotationvalue));
 
         // With time 0.5, one swing across takes half a second and the pingpong loop runs for the
         // object's lifetime.
