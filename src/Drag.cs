@@ -61,7 +61,7 @@ public class Drag : MonoBehaviour
 	/// Runs after the WaterJug has tipped over the glass: pours, lowers "Pani", then swaps the jug
 	/// out for the yoghurt.
 	/// </summary>
-	private void JudgeWaterDone()
+	private void WaterJugDone()
 	{
 
 		GameObject.Find("WaterJug").GetComponent<tk2dSprite> ().SetSprite ("milk-2");
@@ -73,11 +73,11 @@ public class Drag : MonoBehaviour
 		// Delays are staggered so the jug leaves at 3 s and the yoghurt arrives at 3.5 s, after
 		// the 0.5 s pour delay plus the 2 s fill.
 		GameObject.Find ("WaterJug").transform.DOMoveX (8f, 0.5f).SetDelay (3f).OnStart (() => SingleTASK ()); 
-		GameObject.Find ("Yougurt").transform.DOMoveX (1.65f, 0.5f).SetDelay (3.5f).OnStart (() => wosshysound ());
+		GameObject.Find ("Yougurt").transform.DOMoveX (1.65f, 0.5f).SetDelay (3.5f).OnStart (() => whooshsound ());
 
 	} 
 	/// <summary>
-	/// Same sequence as JudgeWaterDone, one step later: the yoghurt pours, then the cream bowl
+	/// Same sequence as WaterJugDone, one step later: the yoghurt pours, then the cream bowl
 	/// slides in.
 	/// </summary>
 	void YougurtDone()
@@ -87,7 +87,7 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("Pani").transform.DOLocalMoveY (-0.16f, 2).SetDelay (0.5f);
 		GameObject.Find ("yoghourt-in-jug").GetComponent<SpriteRenderer> ().DOFade (1, 2).SetDelay (0.5f);
 		GameObject.Find ("Yougurt").transform.DOMoveX (8f, 0.5f).SetDelay (3f).OnStart (() => SingleTASK ()); 
-		GameObject.Find ("CreamBowl").transform.DOMoveX (1.65f, 0.5f).SetDelay (3.5f).OnStart (() => wosshysound ());
+		GameObject.Find ("CreamBowl").transform.DOMoveX (1.65f, 0.5f).SetDelay (3.5f).OnStart (() => whooshsound ());
 
 	}
 	/// <summary>
@@ -100,30 +100,30 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("M").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("M").GetComponent<AudioSource> ().Play ();
 		// The 0.5 s delay plus the 2 s fade gives about 2.5 s per mould before the jug moves on.
-		GameObject.Find ("Water1").GetComponent<tk2dSprite> ().DOFade (1, 2).SetDelay (0.5f).OnComplete (() => wate2ena ());
+		GameObject.Find ("Water1").GetComponent<tk2dSprite> ().DOFade (1, 2).SetDelay (0.5f).OnComplete (() => water2ena ());
 
 	}
-	void wate2ena()
+	void water2ena()
 	{	
 		GameObject.Find ("par1").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("par1").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("Jug").transform.DOMoveX (0.78f, 0.5f);
-		GameObject.Find ("Water2").GetComponent<tk2dSprite> ().DOFade (1, 2).SetDelay (0.5f).OnComplete (() => wate4ena ());
+		GameObject.Find ("Water2").GetComponent<tk2dSprite> ().DOFade (1, 2).SetDelay (0.5f).OnComplete (() => water4ena ());
 
 
 
 	}
-	void wate4ena()
+	void water4ena()
 	{
 
 		GameObject.Find ("par2").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("par2").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("Jug").transform.DOMoveY (-0.13f, 0.5f);
-		GameObject.Find ("Water4").GetComponent<tk2dSprite> ().DOFade (1, 2).SetDelay (0.5f).OnComplete (() => wate3ena ());
+		GameObject.Find ("Water4").GetComponent<tk2dSprite> ().DOFade (1, 2).SetDelay (0.5f).OnComplete (() => water3ena ());
 
 
 	}
-	void wate3ena()
+	void water3ena()
 	{
 
 		GameObject.Find ("par4").GetComponent<ParticleSystem> ().Play ();
@@ -142,20 +142,20 @@ public class Drag : MonoBehaviour
 	void taskdone()
 	{
 
-		// "M" is destroyed here, so JudgeWaterDone and jugdone, which both look it up, cannot run
+		// "M" is destroyed here, so WaterJugDone and jugdone, which both look it up, cannot run
 		// after this point in the same scene.
 		Destroy (GameObject.Find ("M"));
 		GameObject.Find ("par3").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("par3").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("Jug").transform.DOMoveX (-8f, 0.5f);
 		GameObject.Find ("frezer").transform.DOMove (new Vector2 (0, 0.39f), 0.5f).SetDelay (1f).SetEase (Ease.OutBounce);
-		GameObject.Find ("frezer").transform.DOScale (new Vector2 (1, 1f), 0.5f).SetDelay (1f).SetEase (Ease.InElastic).OnComplete (() => Mouldenabkle ());
+		GameObject.Find ("frezer").transform.DOScale (new Vector2 (1, 1f), 0.5f).SetDelay (1f).SetEase (Ease.InElastic).OnComplete (() => Mouldenable ());
 	}
 
 	/// <summary>
 	/// The mould's collider is enabled here, so it cannot be dragged until the freezer has landed.
 	/// </summary>
-	void Mouldenabkle()
+	void Mouldenable()
 	{
 		GameObject.Find ("Mould").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -166,7 +166,7 @@ public class Drag : MonoBehaviour
 	/// 0.4 s delay, and Ice's OnComplete ends the freeze. The door fade separately swaps the water
 	/// sprites for frozen ones after 2.5 s.
 	/// </summary>
-	void barss()
+	void barstart()
 	{
 		// A zero-duration tween reveals the bar instantly, while still going through DOTween like
 		// the other steps.
@@ -204,7 +204,7 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("frezer").transform.DOPause();
 		GameObject.Find ("frezer").transform.DORotate (new Vector3 (0, 0, 0), 0);
 		GameObject.Find ("Bar").transform.DOScale (new Vector3 (0, 0, 00), 0);
-		// Both doors are destroyed, so barss cannot be started a second time.
+		// Both doors are destroyed, so barstart cannot be started a second time.
 		Destroy (GameObject.Find ("FreezeDoor"));
 		Destroy (GameObject.Find ("Door"));
 		GameObject.Find ("Mould").transform.DOMoveY (-1.81f, 1).SetDelay (0.4f).SetEase (Ease.InElastic).OnStart (()=> TaskPlay());
@@ -267,8 +267,8 @@ public class Drag : MonoBehaviour
 							GameObject.Find ("Mould").transform.DOMove (new Vector2 (-0.24f, 0.08f), 0.5f);
 							GameObject.Find ("Mould").transform.DOScale (new Vector2 (0.9f, 0.8f), 0.5f);
 							// A zero-duration scale with a 1 s delay is used only as a timer;
-							// barss runs 1 s after the drop.
-							GameObject.Find ("Door").transform.DOScale (new Vector2 (1, 1), 0).SetDelay (1f).OnComplete (() => barss ());
+							// barstart runs 1 s after the drop.
+							GameObject.Find ("Door").transform.DOScale (new Vector2 (1, 1), 0).SetDelay (1f).OnComplete (() => barstart ());
 						}
 					}
 				}
@@ -285,7 +285,7 @@ public class Drag : MonoBehaviour
 							Destroy (gameObject.GetComponent<Drag> ());
 							GameObject.Find ("hand1").transform.DOScale (new Vector3 (0, 0, 0), 0);
 							GameObject.Find ("WaterJug").transform.DOMove (new Vector2 (-0.7f, 3.46f), 0.5f);
-							GameObject.Find ("WaterJug").transform.DORotate (new Vector3 (0, 0, 90), 0.5f).SetDelay (0.2f).OnComplete (() => JudgeWaterDone ());
+							GameObject.Find ("WaterJug").transform.DORotate (new Vector3 (0, 0, 90), 0.5f).SetDelay (0.2f).OnComplete (() => WaterJugDone ());
 						}
 					}
 				}
@@ -550,7 +550,7 @@ public class Drag : MonoBehaviour
 							Destroy (GameObject.Find ("hand2"));
 							GameObject.Find("11").GetComponent<AudioSource>().Play();
 							// Moves in local space, so the target depends on the LED's parent.
-							GameObject.Find ("LED").transform.DOLocalMove (new Vector2 (0.0062f, -1.709f), 0.5f).SetDelay (0.5f).OnComplete (() => Jugiiee ());
+							GameObject.Find ("LED").transform.DOLocalMove (new Vector2 (0.0062f, -1.709f), 0.5f).SetDelay (0.5f).OnComplete (() => LEDRise ());
 						}
 					}
 				}
@@ -562,7 +562,7 @@ public class Drag : MonoBehaviour
 			ActionMoveEvent();
 	}
 
-	void Jugiiee()
+	void LEDRise()
 	{
 		GameObject.Find ("LED").transform.DOMoveY (1.77f, 2).OnComplete(()=>JagMag());
 
@@ -610,15 +610,15 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("Dip").GetComponent<AudioSource> ().Play ();
 		GameObject.Find("Mask3").transform.parent = GameObject.Find("GameObject").transform;
 		GameObject.Find("YellowFlav").transform.parent = GameObject.Find("GameObject").transform;
-		GameObject.Find ("Mask3").transform.DOMoveY (-0.665f, 3).OnComplete (()=> massyellow());
+		GameObject.Find ("Mask3").transform.DOMoveY (-0.665f, 3).OnComplete (()=> unmaskyellow());
 		GameObject.Find ("YellowFlav").transform.DOMoveY (1.84f, 0.5f).SetDelay (0.5f);
 		// The liquid sprite is destroyed 1 s after the pour starts, before the 3 s mask tween
-		// calls massyellow, so massyellow finds it gone and leaves it.
+		// calls unmaskyellow, so unmaskyellow finds it gone and leaves it.
 		Destroy(GameObject.Find("YellowFlav"),1f);
 		GameObject.Find ("YellowInside").transform.DOScale (new Vector3 (1, 1, 1), 1).SetDelay(1f);
 		GameObject.Find ("flavour-3").transform.DOMoveX (8f, 0.5f).SetDelay (2f).OnStart(()=> SingleTASK()).OnComplete (()=> han2ena()); 
 	}
-	void massyellow()
+	void unmaskyellow()
 	{
 		if (GameObject.Find("YellowFlav") != null)
 			GameObject.Find("YellowFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
@@ -634,14 +634,14 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("Dip").GetComponent<AudioSource> ().Play ();
 		GameObject.Find("Mask2").transform.parent = GameObject.Find("GameObject").transform;
 		GameObject.Find("GreenFlav").transform.parent = GameObject.Find("GameObject").transform;
-		GameObject.Find ("Mask2").transform.DOMoveY (-0.665f, 3).OnComplete (()=> massgreen());
+		GameObject.Find ("Mask2").transform.DOMoveY (-0.665f, 3).OnComplete (()=> unmaskgreen());
 		GameObject.Find ("GreenFlav").transform.DOMoveY (1.84f, 0.5f).SetDelay (0.5f);
 		Destroy(GameObject.Find("GreenFlav"),1f);
 		GameObject.Find ("GreenInside").transform.DOScale (new Vector3 (1, 1, 1), 1).SetDelay(1f);
 		GameObject.Find ("flavour-2").transform.DOMoveX (8f, 0.5f).SetDelay (2f).OnStart(()=> SingleTASK());
-		GameObject.Find ("flavour-3").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+		GameObject.Find ("flavour-3").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 	}
-	void massgreen()
+	void unmaskgreen()
 	{
 		if (GameObject.Find("GreenFlav") != null)
 			GameObject.Find("GreenFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
@@ -657,14 +657,14 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("Dip").GetComponent<AudioSource> ().Play ();
 		GameObject.Find("Mask1").transform.parent = GameObject.Find("GameObject").transform;
 		GameObject.Find("RedFlav").transform.parent = GameObject.Find("GameObject").transform;
-		GameObject.Find ("Mask1").transform.DOMoveY (-0.665f, 3).OnComplete (()=> massred());
+		GameObject.Find ("Mask1").transform.DOMoveY (-0.665f, 3).OnComplete (()=> unmaskred());
 		GameObject.Find ("RedFlav").transform.DOMoveY (1.84f, 0.5f).SetDelay (0.5f);
 		Destroy(GameObject.Find("RedFlav"),1f);
 		GameObject.Find ("flavour-1").transform.DOMoveX (8f, 0.5f).SetDelay (2f);
 		GameObject.Find ("RedInside").transform.DOScale (new Vector3 (1, 1, 1), 1).SetDelay(1f).OnStart(()=> SingleTASK());
-		GameObject.Find ("flavour-2").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound()); 
+		GameObject.Find ("flavour-2").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound()); 
 	}
-	void massred()
+	void unmaskred()
 	{
 		if (GameObject.Find("RedFlav") != null)
 			GameObject.Find("RedFlav").GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.None;
@@ -715,7 +715,7 @@ public class Drag : MonoBehaviour
 			GameObject.Find ("Ice" + i).GetComponent<Rigidbody> ().isKinematic = false;
 			GameObject.Find ("Ice" + i).transform.parent = GameObject.Find ("GameObject").transform;
 			GameObject.Find ("bubblingSound").GetComponent<AudioSource> ().Play ();
-			GameObject.Find ("ice-bowl").transform.DOMoveX (1.65f, 0.5f).SetDelay (1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("ice-bowl").transform.DOMoveX (1.65f, 0.5f).SetDelay (1.5f).OnStart(()=>whooshsound());
 			GameObject.Find ("CreamBowl").transform.DOMoveX (8f, 0.5f).SetDelay (1f).OnStart(()=> SingleTASK());
 
 		}
@@ -821,47 +821,47 @@ public class Drag : MonoBehaviour
 		GameObject.Find ("ice-bowl").transform.DOMoveX (8f, 0.5f).SetDelay (0.5f).OnComplete(()=>SingleTASK());
 		if (GameManager.Instance.SelectSlush == 1) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl7").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl7").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 2) {
 			Debug.Log ("Cola");
 			// Choice 2 uses a different landing spot from the others.
-			GameObject.Find ("FruitsBowl2").transform.DOMove(new Vector3(1.35f,-0.77f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl2").transform.DOMove(new Vector3(1.35f,-0.77f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		} 
 
 		if (GameManager.Instance.SelectSlush == 3) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl8").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl8").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 4) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl1").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl1").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 5) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl3").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl3").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 6) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl4").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl4").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 7) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl5").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl5").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 8) {
 			//Delay for falling animation
-			GameObject.Find ("flavour-1").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("flavour-1").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 		if (GameManager.Instance.SelectSlush == 9) {
 			//Delay for falling animation
-			GameObject.Find ("FruitsBowl6").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>wosshysound());
+			GameObject.Find ("FruitsBowl6").transform.DOMove(new Vector3(1.65f,-2.26f,1f),0.5f).SetDelay(1.5f).OnStart(()=>whooshsound());
 		}
 
 	}
 
 
-	void wosshysound()
+	void whooshsound()
 	{
 		GameObject.Find ("Whoosh").GetComponent<AudioSource> ().Play ();
 	}
