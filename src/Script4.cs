@@ -53,7 +53,7 @@ public class Script4 : MonoBehaviour
         GameObject.Find("WaterJug").transform.DOLocalMoveX(1.91f, 1f).SetDelay(0.5f).SetEase(Ease.Linear).OnStart(waterjugwoosh);
         GameObject.Find("hand1").transform.DOScale(new Vector3(0.7f, 0.7f, 0.6f), 0).SetDelay(1f);
     }
-    void blendsoundss()
+    void blendsound()
     {
         GameObject.Find("BlendSound").GetComponent<AudioSource>().Play();
     }
@@ -63,7 +63,7 @@ public class Script4 : MonoBehaviour
         Destroy(GameObject.Find("hand2"));
         // 1000 incremental loops of 0.1 seconds gives about 100 seconds of shaking; colakhatam
         // pauses it when the fill finishes, well before that.
-        GameObject.Find("Jug").transform.DOPunchRotation(new Vector3(0, 0, 2), 0.1f, 1, 0.2f).SetLoops(1000, LoopType.Incremental).SetDelay(1.5f).OnStart(blendsoundss);
+        GameObject.Find("Jug").transform.DOPunchRotation(new Vector3(0, 0, 2), 0.1f, 1, 0.2f).SetLoops(1000, LoopType.Incremental).SetDelay(1.5f).OnStart(blendsound);
         GameObject.Find("BtnBlend").GetComponent<tk2dSprite>().SetSprite("Button-On");
         GameObject.Find("Flav" + GameManager.Instance.SelectSlush).GetComponent<Animator>().enabled = true;
         GameObject.Find("Cap").transform.DORotate(new Vector3(0, 0, 0), 2f, RotateMode.Fast);
@@ -74,10 +74,10 @@ public class Script4 : MonoBehaviour
         GameObject.Find("Flav" + GameManager.Instance.SelectSlush).transform.DOScale(new Vector3(1, 1, 1), 0).SetDelay(1.5f);
         // The fill takes 2 plus 6 seconds, and colakhatam runs at the end to stop the blend.
         GameObject.Find("MaskA" + GameManager.Instance.SelectSlush).transform.DOMoveY(3.6f, 6f).SetDelay(2f).OnComplete(colakhatam);
-        StartCoroutine(breakICe());
+        StartCoroutine(breakIce());
         for (int i = 1; i < 4; i++)
         {
-            // Runs after breakICe is started, but the coroutine waits 2 seconds first, so the
+            // Runs after breakIce is started, but the coroutine waits 2 seconds first, so the
             // destroyed Ice objects are never touched by it.
             Destroy(GameObject.Find("Ice" + i.ToString()));
         }
@@ -86,7 +86,7 @@ public class Script4 : MonoBehaviour
     /// Removes the fruit pieces for the chosen flavour one every 0.5 seconds after a 2 second wait,
     /// then removes ice-1 to ice-9 one per second.
     /// </summary>
-    IEnumerator breakICe()
+    IEnumerator breakIce()
     {
         yield return new WaitForSeconds(2f);
         if (GameManager.Instance.SelectSlush == 1)

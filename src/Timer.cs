@@ -12,7 +12,7 @@ public class Timer : MonoBehaviour
 
 	public Text countdownText;
 
-	bool A;
+	bool running;
 
 	void Start ()
 	{
@@ -23,7 +23,7 @@ public class Timer : MonoBehaviour
 
 		StartCoroutine ("LoseTime");
 
-		A = true;
+		running = true;
 
 	}
 
@@ -32,8 +32,8 @@ public class Timer : MonoBehaviour
 
 		countdownText.text = "Time " + timeleft;
 
-		// A makes the score screen appear only once. Clearing timestop stops the count at 60.
-		if (A && timeleft == 60)
+		// running makes the score screen appear only once. Clearing timestop stops the count at 60.
+		if (running && timeleft == 60)
 		{
 
 
@@ -56,7 +56,7 @@ public class Timer : MonoBehaviour
 
 
 
-			A = false;
+			running = false;
 		}
 
 
