@@ -31,7 +31,7 @@ public class IceCreamScene : MonoBehaviour
 	/// t0 can pass 1 on the last frame, but Mathf.Lerp clamps it. With duration 2 at 60 fps, each
 	/// frame adds about 0.0083, so the scroll takes about 120 frames.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition ,float endPosition, float duration) {
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition ,float endPosition, float duration) {
 
 	yield return new WaitForSeconds(0.5f);
 
@@ -43,8 +43,8 @@ public class IceCreamScene : MonoBehaviour
 
 		 t0 += Time.deltaTime / duration;
 
-		 srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
-		 srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+		 scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
+		 scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t0);
 	    yield return null;
 		 }
 

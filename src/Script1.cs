@@ -28,7 +28,7 @@ public class Script1 : MonoBehaviour
         StartCoroutine(AutoScroll(GameObject.Find("Panel").GetComponent<ScrollRect>(), 0, 1, 2));
 
     }
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
 
@@ -39,8 +39,8 @@ public class Script1 : MonoBehaviour
             // Dividing by duration makes t reach 1 after that many seconds; with duration 2 at 60
             // fps each step adds about 0.008.
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }

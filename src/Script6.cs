@@ -41,7 +41,7 @@ public class Script6 : MonoBehaviour
     /// wait. With duration 2 and 0.02 second frames, t goes up 0.01 per frame and ends in about 100
     /// frames.
     /// </summary>
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
         print("L");
@@ -51,8 +51,8 @@ public class Script6 : MonoBehaviour
             // t can pass 1 on the last frame; Mathf.Lerp clamps t, so the position ends exactly at
             // endPosition.
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }
