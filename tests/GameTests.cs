@@ -4,9 +4,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, each played through the example's scene list.
+/// Plays each part of the game through the example's scene list.
 /// </summary>
-public class JobTests : Play
+public class GameTests : Play
 {
 
 	[Fact]
