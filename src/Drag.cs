@@ -203,7 +203,7 @@ public class Drag : MonoBehaviour
 		// DOPause pauses every tween on that transform, including the looping punch.
 		GameObject.Find ("frezer").transform.DOPause();
 		GameObject.Find ("frezer").transform.DORotate (new Vector3 (0, 0, 0), 0);
-		GameObject.Find ("Bar").transform.DOScale (new Vector3 (0, 0, 00), 0);
+		GameObject.Find ("Bar").transform.DOScale (new Vector3 (0, 0, 0), 0);
 		// Both doors are destroyed, so barstart cannot be started a second time.
 		Destroy (GameObject.Find ("FreezeDoor"));
 		Destroy (GameObject.Find ("Door"));
